@@ -34,7 +34,7 @@ namespace RxSample.Part5
                 .ObserveOn(SynchronizationContext.Current)
                 .Subscribe(inputText => 
                 {
-                    Debug.WriteLine("Search text : {0}", inputText);
+                    Debug.WriteLine("Search text : {0}", (object)inputText);
                     // Four characters or more navigate: "wiki" loads, "cat" stops.
                     if(inputText.Length > 3)
                     {
@@ -64,7 +64,7 @@ namespace RxSample.Part5
             // Each term adds a lasting subscription to navi, so after three terms every navigation
             // event is logged three times here.
             textChanged.SelectMany(inp => navi, (inp, complete) => complete)
-                .Subscribe(sm => Debug.WriteLine("SelectMany navigated result {0}", sm));
+                .Subscribe(sm => Debug.WriteLine("SelectMany navigated result {0}", (object)sm));
                 
         }
 
