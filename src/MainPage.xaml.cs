@@ -63,7 +63,7 @@ namespace RxSample.Part5
 
             // Each term adds a lasting subscription to navi, so after three terms every navigation
             // event is logged three times here.
-            textChanged.SelectMany(inp => navi, (inp, complete) => complete)
+            textChanged.SelectMany(inp => navi, (inp, naviStatus) => naviStatus)
                 .Subscribe(sm => Debug.WriteLine("SelectMany navigated result {0}", (object)sm));
                 
         }
